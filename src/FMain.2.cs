@@ -11,7 +11,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using MelnoNo.Crypto;
 using DorlaDex.Code;
 using DorlaDex.Code.RDC;
 using DorlaDex.Models;
@@ -209,7 +208,7 @@ namespace DorlaDex
                         _logoutCounter = 0;
                         // Auto sign-out restarts from zero, with the target taken from numHours,
                         // which is locked while the timer runs.
-                        _logoutTarget = (int)numHours.Value;
+                        _logoutTarget = (int)numHours.Value * 60;
                         tmrLogout.Enabled = true;
                     }
                     else

@@ -12,7 +12,6 @@ using DorlaDex.Models;
 using Microsoft.Win32;
 using DorlaDex.RDClientService;
 using System.ServiceModel;
-using DorlaDex.ThreadWorkers;
 using log4net;
 using CredentialManagement;
 using System.Reflection;

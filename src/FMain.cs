@@ -528,7 +528,7 @@ namespace DorlaDex {
             RegistryKey key = Registry.CurrentUser.CreateSubKey(USER_SETTINGS);
             // The casts to int expect DWORD values. A value of another registry type throws
             // InvalidCastException.
-            int keepSignedIn = (int)key.GetValue("keepSignedIn", 0);
+            int keepSignedIn = (int)key.GetValue("KeepSignedIn", 0);
             int keepSignedInFor = (int)key.GetValue("KeepSignedInFor", 1);
             int useMultiMonitor = (int)key.GetValue("UseMultiMonitor", 0);
             int useSkypeRemote = (int)key.GetValue("UseSkypeRemote", 0);
@@ -556,6 +556,7 @@ namespace DorlaDex {
             key.SetValue("KeepSignedInFor", keepSignedInFor, RegistryValueKind.DWord);
             key.SetValue("UseMultiMonitor", useMultiMonitor, RegistryValueKind.DWord);
             key.SetValue("UseSkypeRemote", useSkypeRemote, RegistryValueKind.DWord);
+            key.SetValue("ExternalRDPSource", txtExternalRDP.Text.Trim());
         }
 
         private void getDefaultServers() {

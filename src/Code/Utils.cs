@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using System.Security.Cryptography;
-using DorlaDex.RDCLogin;
 using System.Diagnostics;
 using System.Xml.Serialization;
 

@@ -6,7 +6,6 @@ using System.IO;
 using System.Drawing;
 using MKRRDCModels.Models;
 using Newtonsoft.Json;
-using DorlaDex.CredMan;
 using System.Windows.Forms;
 
 namespace DorlaDex.Code.RDC

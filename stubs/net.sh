@@ -1,0 +1,56 @@
+#!/bin/bash
+# Brings the stand-ins up, idempotently: netns "dorladex" (the program) and "dorladex-hosts"
+# (standin.py, answering for every host name the program uses) joined by a veth pair; the
+# program's default route, and so the gateway it pings, is the hosts side. Also makes a CA and
+# server certificate, trusted by Mono, and starts Xvfb on :99 when DISPLAY is unset.
+set -e
+HERE=$(cd "$(dirname "$0")" && pwd)
+RUN=/tmp/dorladex
+HOSTS_IP=10.77.0.1
+mkdir -p $RUN
+
+for ns in dorladex dorladex-hosts; do
+    ip netns list | grep -qw "^$ns" || ip netns add $ns
+    ip -n $ns link set lo up
+done
+if ! ip -n dorladex link show veth-dx >/dev/null 2>&1; then
+    ip link add veth-dx type veth peer name veth-dxh
+    ip link set veth-dx netns dorladex
+    ip link set veth-dxh netns dorladex-hosts
+    ip -n dorladex addr add 10.77.0.2/24 dev veth-dx
+    ip -n dorladex-hosts addr add $HOSTS_IP/24 dev veth-dxh
+    ip -n dorladex link set veth-dx up
+    ip -n dorladex-hosts link set veth-dxh up
+    ip -n dorladex route add default via $HOSTS_IP
+fi
+
+mkdir -p /etc/netns/dorladex
+{ echo "127.0.0.1 localhost"; python3 "$HERE/standin.py" --hosts | sed "s/^/$HOSTS_IP /"; } > /etc/netns/dorladex/hosts
+echo "nameserver 127.0.0.1" > /etc/netns/dorladex/resolv.conf
+
+if [ ! -f $RUN/server.crt ]; then
+    openssl req -x509 -newkey rsa:2048 -nodes -keyout $RUN/ca.key -out $RUN/ca.crt -days 3650 \
+        -subj "/CN=DorlaDex stand-in CA" 2>/dev/null
+    openssl req -newkey rsa:2048 -nodes -keyout $RUN/server.key -out $RUN/server.csr \
+        -subj "/CN=service.vendor.example" 2>/dev/null
+    printf "subjectAltName=%s\nbasicConstraints=CA:FALSE\nextendedKeyUsage=serverAuth\n" \
+        "$(python3 "$HERE/standin.py" --hosts | sed 's/^/DNS:/' | paste -sd,)" > $RUN/server.ext
+    openssl x509 -req -in $RUN/server.csr -CA $RUN/ca.crt -CAkey $RUN/ca.key -CAcreateserial \
+        -out $RUN/server.crt -days 3650 -extfile $RUN/server.ext 2>/dev/null
+fi
+cert-sync $RUN/ca.crt >/dev/null
+
+if ! { [ -f $RUN/standin.pid ] && kill -0 "$(cat $RUN/standin.pid)" 2>/dev/null; }; then
+    ip netns exec dorladex-hosts setsid python3 "$HERE/standin.py" $RUN/server.crt $RUN/server.key $RUN/standin.log \
+        > $RUN/standin.out 2>&1 < /dev/null &
+    echo $! > $RUN/standin.pid
+fi
+for i in $(seq 50); do
+    ip netns exec dorladex curl -s --cacert $RUN/ca.crt -o /dev/null https://service.vendor.example/ && break
+    sleep 0.2
+done
+
+if [ -z "$DISPLAY" ] && [ ! -e /tmp/.X11-unix/X99 ]; then
+    setsid Xvfb :99 -screen 0 1280x1024x24 -nolisten tcp > $RUN/xvfb.out 2>&1 < /dev/null &
+    for i in $(seq 50); do [ -e /tmp/.X11-unix/X99 ] && break; sleep 0.1; done
+fi

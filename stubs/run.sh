@@ -1,0 +1,14 @@
+#!/bin/bash
+# Builds DorlaDex, brings the stand-ins up (net.sh) and runs, inside netns "dorladex":
+#   run.sh test    the tests, with a fresh HOME (Mono keeps the registry there)
+#   run.sh start   the program
+set -e
+cd "$(dirname "$0")/.."
+dotnet build -nologo -v q
+bash stubs/net.sh
+ENV=(env DISPLAY="${DISPLAY:-:99}" PATH="$PWD/stubs:$PATH" MONO_IOMAP=all DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1)
+case "$1" in
+    test) exec ip netns exec dorladex "${ENV[@]}" HOME="$(mktemp -d)" dotnet test --no-build tests/DorlaDex.Tests ;;
+    start) cd bin/Debug/net48 && exec ip netns exec dorladex "${ENV[@]}" mono DorlaDex.exe ;;
+    *) echo "usage: $0 test|start" >&2; exit 2 ;;
+esac
