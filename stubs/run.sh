@@ -4,7 +4,7 @@
 #   run.sh start   the program
 set -e
 cd "$(dirname "$0")/.."
-dotnet build -nologo -v q
+dotnet build -nologo -v q tests/DorlaDex.Tests
 bash stubs/net.sh
 ENV=(env DISPLAY="${DISPLAY:-:99}" PATH="$PWD/stubs:$PATH" MONO_IOMAP=all DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1)
 case "$1" in
