@@ -5,6 +5,10 @@
 set -e
 cd "$(dirname "$0")/.."
 dotnet build -nologo -v q tests/DorlaDex.Tests
+if [ "$1" = test ]; then
+    # The tests change passwords and unlock accounts: they start from the data file's state.
+    pkill -f "stubs/standin.py /tmp" && while pgrep -f "stubs/standin.py /tmp" > /dev/null; do sleep 0.1; done
+fi
 bash stubs/net.sh
 ENV=(env DISPLAY="${DISPLAY:-:99}" PATH="$PWD/stubs:$PATH" MONO_IOMAP=all DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1)
 case "$1" in

@@ -161,7 +161,7 @@ OPS = {
 
 
 class Handler(BaseHTTPRequestHandler):
-    protocol_version = "HTTP/1.1"
+    protocol_version = "HTTP/1.0"
 
     def send(self, code, body=b"", ctype="text/html; charset=utf-8", headers=()):
         if isinstance(body, str):

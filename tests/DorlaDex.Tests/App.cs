@@ -72,7 +72,7 @@ namespace DorlaDex.Tests
         {
             try
             {
-                return target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+                return target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(target, args);
             }
             catch (TargetInvocationException e)
             {
@@ -80,7 +80,11 @@ namespace DorlaDex.Tests
             }
         }
 
-        public static void Click(FMain form, string button) => Get<Button>(form, button).PerformClick();
+        /// <summary>
+        /// Runs the button's Click as a user's click does, also on a tab page not in front.
+        /// </summary>
+        public static void Click(FMain form, string button) =>
+            Call(Get<Button>(form, button), "OnClick", EventArgs.Empty);
 
         public static string Text(FMain form, string control) => Get<Control>(form, control).Text;
 
@@ -118,6 +122,14 @@ namespace DorlaDex.Tests
         /// </summary>
         public static List<JObject> Logged(long mark) =>
             File.ReadAllLines(STANDIN_LOG).Select(JObject.Parse).Where(j => (double)j["time"] >= mark).ToList();
+
+        /// <summary>
+        /// The PIN the stand-in "sent by SMS" to the user since mark.
+        /// </summary>
+        public static string Pin(long mark, string user, string kind) =>
+            (string)Logged(mark).Last(j => (string)j["user"] == user && (string)j["kind"] == kind)["pin"];
+
+        public static bool Showing(FMain form, string control) => Get<Control>(form, control).Visible;
 
         public static long Now() => (long)Math.Floor((DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds);
     }
