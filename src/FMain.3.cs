@@ -441,9 +441,9 @@ namespace DorlaDex
                             pwdClient.setStatusAndResult(txtResetUser.Text, _tmpPin, "UNKNOWN", "FAILURE");
                             break;
                         case "NOPHONE":
+                            toggleResetControls(PwdWizardStep.UserName);
                             lblResetResult.Text = "We do not have a mobilephone registered on this user." + Environment.NewLine + "Please contact Northwind Support.";
                             txtResetUser.Focus(); 
-                            toggleResetControls(PwdWizardStep.UserName);
                             pwdClient.setStatusAndResult(txtResetUser.Text, _tmpPin, "NOPHONE", "FAILURE");
                             break;
                         case "ERROR":
@@ -572,9 +572,9 @@ namespace DorlaDex
                             pwdClient.setStatusAndResult(txtUnlockUser.Text, _tmpPin, "UNKNOWN", "FAILURE");
                             break;
                         case "NOPHONE":
+                            toggleUnlockControls(UnlockWizardStep.UserName);
                             lblUnlockResult.Text = "We do not have a mobilephone registered on this user." + Environment.NewLine + "Please contact Northwind Support.";
                             txtUnlockUser.Focus(); 
-                            toggleUnlockControls(UnlockWizardStep.UserName);
                             pwdClient.setStatusAndResult(txtUnlockUser.Text, _tmpPin, "NOPHONE", "FAILURE");
                             break;
                         case "ERROR":

@@ -108,8 +108,8 @@ def confirm(kind, user, pin):
     return "CONFIRMED"
 
 
-def get_password(user, pin):
-    r = latest("reset", user, pin)
+def get_password(userName, pinCode):
+    r = latest("reset", userName, pinCode)
     if r is None:
         return "TIMEOUT"
     limit = DATA["pinTimeoutSeconds"]
