@@ -66,7 +66,7 @@ namespace DorlaDex
             }
             catch (Exception) { setWSStatus(false); }
 
-            //The selected server, else the first saved one; any HTTP answer from RD Web Access counts as online
+            //The selected server, else the first saved one: online when its RD Web Access login page answers
             RDServer server = _server ?? (_userServers.Count > 0 ? _userServers[0] : null);
             bool rdWebOnline = false;
             if (server != null)
@@ -76,7 +76,6 @@ namespace DorlaDex
                     WebRequest.Create("https://" + server.HostName + "/RDWeb/Pages/en-US/login.aspx").GetResponse().Close();
                     rdWebOnline = true;
                 }
-                catch (WebException ex) { rdWebOnline = ex.Response != null; }
                 catch (Exception) { }
             }
             setRDWebtatus(rdWebOnline);

@@ -40,10 +40,9 @@ if [ ! -f $RUN/server.crt ]; then
 fi
 cert-sync $RUN/ca.crt >/dev/null
 
-if ! { [ -f $RUN/standin.pid ] && kill -0 "$(cat $RUN/standin.pid)" 2>/dev/null; }; then
+if ! pgrep -f "stubs/standin.py $RUN" > /dev/null; then
     ip netns exec dorladex-hosts setsid python3 "$HERE/standin.py" $RUN/server.crt $RUN/server.key $RUN/standin.log \
         > $RUN/standin.out 2>&1 < /dev/null &
-    echo $! > $RUN/standin.pid
 fi
 for i in $(seq 50); do
     ip netns exec dorladex curl -s --cacert $RUN/ca.crt -o /dev/null https://service.vendor.example/ && break
