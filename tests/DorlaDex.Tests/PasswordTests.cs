@@ -113,6 +113,14 @@ namespace DorlaDex.Tests
                 Assert.False(App.Showing(form, "txtResetPin"));
                 Assert.Contains(App.Logged(mark), j => (string)j["op"] == "setStatusAndResult" && (string)j["result"] == "CANCELED");
 
+                // The client gives up polling for the temporary password after 500 polls.
+                App.Type(form, "txtResetUser", "alice");
+                App.Click(form, "cmdResetPwd");
+                App.Set(form, "_resetPolls", 499);
+                App.Call(form, "tmrResetPwd_Tick", form, EventArgs.Empty);
+                Assert.StartsWith("We have waited more than 2 minutes", App.Text(form, "lblResetResult"));
+                Assert.True(App.Showing(form, "txtResetUser"));
+
                 // A minute after a result, the panel starts over.
                 App.Type(form, "txtResetUser", "alice");
                 App.Click(form, "cmdResetPwd");

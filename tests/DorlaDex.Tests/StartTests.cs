@@ -80,6 +80,8 @@ namespace DorlaDex.Tests
                 Assert.Equal(FormWindowState.Normal, form.WindowState);
                 Assert.True(App.Get<Thread>(form, "_remotePingThread").IsAlive);
             }
+            // Exit's Application.Exit closes the window as App.Close does; called here it would end
+            // the test host's message loop for the tests that follow.
             finally { App.Close(form); }
             Assert.True(App.Get<Thread>(form, "_remotePingThread").Join(15000));
             Assert.True(App.Get<Thread>(form, "_gatewayPingThread").Join(15000));
