@@ -38,7 +38,7 @@ if [ ! -f $RUN/server.crt ]; then
     openssl x509 -req -in $RUN/server.csr -CA $RUN/ca.crt -CAkey $RUN/ca.key -CAcreateserial \
         -out $RUN/server.crt -days 3650 -extfile $RUN/server.ext 2>/dev/null
 fi
-cert-sync $RUN/ca.crt >/dev/null
+grep -rqsF "$(sed -n 2p $RUN/ca.crt)" /usr/share/.mono/new-certs/Trust/ || cert-sync $RUN/ca.crt >/dev/null
 
 if ! pgrep -f "stubs/standin.py $RUN" > /dev/null; then
     ip netns exec dorladex-hosts setsid python3 "$HERE/standin.py" $RUN/server.crt $RUN/server.key $RUN/standin.log \
