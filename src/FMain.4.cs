@@ -159,7 +159,10 @@ namespace DorlaDex
         private void chkSleepSettings_CheckedChanged(object sender, EventArgs e)
         {
             RegistryKey key = Registry.CurrentUser.CreateSubKey(USER_SETTINGS);
-            key.SetValue("DisableSleep", chkSleepSettings.Checked ? 1 : 0, RegistryValueKind.DWord);
+            int disableSleep = chkSleepSettings.Checked ? 1 : 0;
+            //Unchanged when handleSleepSettings shows the saved choice; it applies that itself
+            if ((int)key.GetValue("DisableSleep", 0) == disableSleep) return;
+            key.SetValue("DisableSleep", disableSleep, RegistryValueKind.DWord);
             handleSleepSettings();
         }
 

@@ -30,9 +30,7 @@ namespace DorlaDex.Code.RDC
     /// </summary>
     public class RDCResource
     {
-        public string ID { get; set; }
         public string Title { get; set; }
-        public string Type { get; set; }
         public List<RDCIcon> Icons { get; } = new List<RDCIcon>();
         public List<RDCHostingServer> HostingServers { get; } = new List<RDCHostingServer>();
     }
@@ -64,12 +62,7 @@ namespace DorlaDex.Code.RDC
                     feed = XDocument.Load(stream);
                 foreach (XElement res in feed.Descendants().Where(x => x.Name.LocalName == "Resource"))
                 {
-                    var resource = new RDCResource
-                    {
-                        ID = (string)res.Attribute("ID"),
-                        Title = (string)res.Attribute("Title"),
-                        Type = (string)res.Attribute("Type")
-                    };
+                    var resource = new RDCResource { Title = (string)res.Attribute("Title") };
                     foreach (XElement icons in res.Elements().Where(x => x.Name.LocalName == "Icons"))
                         foreach (XElement icon in icons.Elements())
                             resource.Icons.Add(new RDCIcon { FileType = (string)icon.Attribute("FileType"), FileURL = (string)icon.Attribute("FileURL") });
@@ -98,7 +91,9 @@ namespace DorlaDex.Code.RDC
                 if (string.Equals(fileType, "ico", StringComparison.OrdinalIgnoreCase))
                     using (var icon = new Icon(ms))
                         return icon.ToBitmap();
-                return new Bitmap(ms);
+                // A Bitmap read from a stream needs that stream for its lifetime: keep a copy instead.
+                using (var picture = Image.FromStream(ms))
+                    return new Bitmap(picture);
             }
         }
 
