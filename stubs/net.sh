@@ -49,7 +49,9 @@ for i in $(seq 50); do
     sleep 0.2
 done
 
-if [ -z "$DISPLAY" ] && [ ! -e /tmp/.X11-unix/X99 ]; then
+# A lock or socket left by an Xvfb that no longer runs does not count.
+if [ -z "$DISPLAY" ] && ! grep -qs Xvfb /proc/$(tr -d ' ' 2>/dev/null < /tmp/.X99-lock)/comm; then
+    rm -f /tmp/.X99-lock /tmp/.X11-unix/X99
     setsid Xvfb :99 -screen 0 1280x1024x24 -nolisten tcp > $RUN/xvfb.out 2>&1 < /dev/null &
     for i in $(seq 50); do [ -e /tmp/.X11-unix/X99 ] && break; sleep 0.1; done
 fi
