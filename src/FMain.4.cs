@@ -206,6 +206,7 @@ namespace DorlaDex
 
             if (pwdResult == "SETCREATED")
             {
+                tmrStartOver.Enabled = false;
                 toggleResetControls(PwdWizardStep.UserName);
             }
             else
@@ -223,6 +224,7 @@ namespace DorlaDex
         private void cmdCancelReset_Click(object sender, EventArgs e)
         {
             tmrResetPwd.Enabled = false;
+            tmrStartOver.Enabled = false;
             _resetPolls = 0;
             //Before the temporary password exists the reset is still pending
             if (cmdCancelReset.Text == CMD_CANCEL_CAPTION && !string.IsNullOrEmpty(_tmpPin))

@@ -604,6 +604,9 @@ namespace DorlaDex {
             this.lblRemoteLoss.Text = "-";
             this.tabPassword.Name = "tabPassword";
             this.tabPassword.Dock = System.Windows.Forms.DockStyle.Fill;
+            // Mono places a control whose handle SetCueText asks for early inside its tab page only
+            // when the page has a handle by then, so the pages get theirs with the tab control's.
+            this.tabPassword.HandleCreated += (s, e) => { foreach (System.Windows.Forms.TabPage page in this.tabPassword.TabPages) { System.IntPtr handle = page.Handle; } };
             this.tabChangePwd.Name = "tabChangePwd";
             this.tabChangePwd.Text = "Change password";
             this.tabResetPwd.Name = "tabResetPwd";

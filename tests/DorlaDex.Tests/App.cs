@@ -129,7 +129,17 @@ namespace DorlaDex.Tests
         public static string Pin(long mark, string user, string kind) =>
             (string)Logged(mark).Last(j => (string)j["user"] == user && (string)j["kind"] == kind)["pin"];
 
-        public static bool Showing(FMain form, string control) => Get<Control>(form, control).Visible;
+        /// <summary>
+        /// Visible, and drawn: Mono leaves a window made before its parent's outside the parent.
+        /// </summary>
+        public static bool Showing(FMain form, string control)
+        {
+            const BindingFlags ANY = BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            var c = Get<Control>(form, control);
+            Type hwnd = typeof(Control).Assembly.GetType("System.Windows.Forms.Hwnd");
+            object parent = hwnd.GetProperty("Parent", ANY).GetValue(hwnd.GetMethod("ObjectFromHandle", ANY).Invoke(null, new object[] { c.Handle }));
+            return c.Visible && parent != null && (IntPtr)hwnd.GetProperty("Handle", ANY).GetValue(parent) == c.Parent.Handle;
+        }
 
         public static long Now() => (long)Math.Floor((DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds);
     }

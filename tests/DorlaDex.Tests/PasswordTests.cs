@@ -77,6 +77,7 @@ namespace DorlaDex.Tests
                 App.Click(form, "cmdChangePwd2");
                 Assert.Equal("Successfully changed your password!.", App.Text(form, "lblResetResult"));
                 Assert.True(App.Showing(form, "txtResetUser"));
+                Assert.False(App.Get<Timer>(form, "tmrStartOver").Enabled);
                 Assert.Contains(App.Logged(mark), j => (string)j["op"] == "setStatusAndResult" && (string)j["result"] == "SUCCESS");
 
                 App.Click(form, "btnLogon");
