@@ -53,5 +53,6 @@ done
 if [ -z "$DISPLAY" ] && ! grep -qs Xvfb /proc/$(tr -d ' ' 2>/dev/null < /tmp/.X99-lock)/comm; then
     rm -f /tmp/.X99-lock /tmp/.X11-unix/X99
     setsid Xvfb :99 -screen 0 1280x1024x24 -nolisten tcp > $RUN/xvfb.out 2>&1 < /dev/null &
-    for i in $(seq 50); do [ -e /tmp/.X11-unix/X99 ] && break; sleep 0.1; done
+    for i in $(seq 300); do [ -e /tmp/.X11-unix/X99 ] && break; sleep 0.1; done
+    [ -e /tmp/.X11-unix/X99 ] || { echo "Xvfb did not start:" >&2; cat $RUN/xvfb.out >&2; exit 1; }
 fi

@@ -1,6 +1,6 @@
 #!/bin/bash
 # Builds DorlaDex, brings the stand-ins up (net.sh) and runs, inside netns "dorladex":
-#   run.sh test    the tests, with a fresh HOME (Mono keeps the registry there)
+#   run.sh test    the tests, with a fresh HOME (Mono keeps the registry there), on the Xvfb of net.sh
 #   run.sh start   the program
 set -e
 cd "$(dirname "$0")/.."
@@ -8,6 +8,7 @@ dotnet build -nologo -v q tests/DorlaDex.Tests
 if [ "$1" = test ]; then
     # The tests change passwords and unlock accounts: they start from the data file's state.
     pkill -f "stubs/standin.py /tmp" && while pgrep -f "stubs/standin.py /tmp" > /dev/null; do sleep 0.1; done
+    unset DISPLAY  # the tests' windows go to the stand-in Xvfb
 fi
 bash stubs/net.sh
 ENV=(env DISPLAY="${DISPLAY:-:99}" PATH="$PWD/stubs:$PATH" MONO_IOMAP=all DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1)
