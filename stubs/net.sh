@@ -10,7 +10,7 @@ HOSTS_IP=10.77.0.1
 mkdir -p $RUN
 
 for ns in dorladex dorladex-hosts; do
-    ip netns list | grep -qw "^$ns" || ip netns add $ns
+    ip netns exec $ns true 2>/dev/null || { ip netns del $ns 2>/dev/null || true; ip netns add $ns; }
     ip -n $ns link set lo up
 done
 if ! ip -n dorladex link show veth-dx >/dev/null 2>&1; then
