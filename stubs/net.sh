@@ -2,7 +2,8 @@
 # Brings the stand-ins up, idempotently: netns "dorladex" (the program) and "dorladex-hosts"
 # (standin.py, answering for every host name the program uses) joined by a veth pair; the
 # program's default route, and so the gateway it pings, is the hosts side. Also makes a CA and
-# server certificate, trusted by Mono, and starts Xvfb on :99 when DISPLAY is unset.
+# server certificate, trusted by Mono in its machine store and in this HOME's user store, and
+# starts Xvfb on :99 when DISPLAY is unset.
 set -e
 HERE=$(cd "$(dirname "$0")" && pwd)
 RUN=/tmp/dorladex
@@ -39,6 +40,8 @@ if [ ! -f $RUN/server.crt ]; then
         -out $RUN/server.crt -days 3650 -extfile $RUN/server.ext 2>/dev/null
 fi
 grep -rqsF "$(sed -n 2p $RUN/ca.crt)" /usr/share/.mono/new-certs/Trust/ || cert-sync $RUN/ca.crt >/dev/null
+# Also in the user store of this HOME: with the machine store alone, Mono's TLS at times trusts nothing.
+grep -rqsF "$(sed -n 2p $RUN/ca.crt)" "$HOME/.config/.mono/new-certs/Trust/" || cert-sync --user $RUN/ca.crt >/dev/null
 
 if ! pgrep -f "stubs/standin.py $RUN" > /dev/null; then
     ip netns exec dorladex-hosts setsid python3 "$HERE/standin.py" $RUN/server.crt $RUN/server.key $RUN/standin.log \

@@ -27,6 +27,8 @@ namespace DorlaDex.Tests
         {
             // An exception in a window message would otherwise end the whole test run.
             Application.ThreadException += (s, e) => _uiError = e.Exception;
+            // As Program.Main does: Mono's WCF client configuration is read once before two threads can.
+            new RDClientService.RDClientServiceSoapClient().Close();
         }
 
         /// <summary>
