@@ -281,6 +281,7 @@ namespace DorlaDex
                             item.Tag = res;
                             lvwWorkspace.Items.Add(item);
                             loginState = LoginState.success;
+                            break;
                         }
                     }
                 }
@@ -419,9 +420,10 @@ namespace DorlaDex
         private void shutDownLfB()
         {
             // Asks every "lync" process to close and polls every 100 ms until none remain. This
-            // blocks the UI thread and never ends if a process refuses to close.
+            // blocks the UI thread, for at most 5 seconds if a process refuses to close.
             var lfbProc = Process.GetProcessesByName(@"lync");
-            while (lfbProc.Length > 0)
+            DateTime giveUp = DateTime.Now.AddSeconds(5);
+            while (lfbProc.Length > 0 && DateTime.Now < giveUp)
             {
                 lfbProc[0].CloseMainWindow();
                 lfbProc = Process.GetProcessesByName(@"lync");
@@ -439,11 +441,12 @@ namespace DorlaDex
             try
             {
                 // The ActiveX control is added to the form so it gets created and can report
-                // Version. It is removed again right after. Any failure leaves "Unknown".
+                // Version. It is removed and disposed right after. Any failure leaves "Unknown".
                 AxMsRdpClient7 temprdp = new AxMsRdpClient7();
                 this.Controls.Add(temprdp);
                 retVal = temprdp.Version;
                 this.Controls.Remove(temprdp);
+                temprdp.Dispose();
                 temprdp = null;
             }
             catch (Exception) { }

@@ -644,7 +644,12 @@ namespace DorlaDex
             {
                 string resetRequest = pwdClient.confirmPinCode(txtResetUser.Text, txtResetPin.Text);
 
-                if (string.IsNullOrEmpty(resetRequest)) return;
+                if (string.IsNullOrEmpty(resetRequest))
+                {
+                    this.Cursor = Cursors.Default;
+                    cmdResetComfirm.Enabled = true;
+                    return;
+                }
 
                 if (resetRequest.Equals("INVALIDPIN"))
                 {
@@ -668,6 +673,11 @@ namespace DorlaDex
                         Application.DoEvents();
                         cmdResetComfirm.Enabled = true; //to give a last chance to correct pin!
                     }
+            }
+            else
+            {
+                this.Cursor = Cursors.Default;
+                cmdResetComfirm.Enabled = true;
             }
         }
 

@@ -64,9 +64,10 @@ def feed(host):
         base = "/RDWeb/Pages/rdp/" + d["id"]
         res.append('<Resource ID="%s" Alias="%s" Title="%s" LastUpdated="2026-01-01T00:00:00Z" Type="%s"><Icons>'
                    '<IconRaw FileType="Ico" FileURL="%s.ico" /><Icon32 Dimensions="32x32" FileType="Png" FileURL="%s.png" />'
-                   '</Icons><HostingTerminalServers><HostingTerminalServer><ResourceFile FileExtension=".rdp" URL="%s.rdp" />'
+                   '<Icon64 Dimensions="64x64" FileType="Png" FileURL="%s-64.png" /></Icons>'
+                   '<HostingTerminalServers><HostingTerminalServer><ResourceFile FileExtension=".rdp" URL="%s.rdp" />'
                    '</HostingTerminalServer></HostingTerminalServers></Resource>'
-                   % (d["id"], d["id"], escape(d["title"]), d["type"], base, base, base))
+                   % (d["id"], d["id"], escape(d["title"]), d["type"], base, base, base, base))
     return ('<?xml version="1.0" encoding="utf-8"?><ResourceCollection PubDate="2026-01-01T00:00:00Z" SchemaVersion="2.1" '
             'xmlns="http://schemas.microsoft.com/ts/2007/05/tswf"><Publisher LastUpdated="2026-01-01T00:00:00Z" Name="%s" '
             'ID="%s" Description=""><Resources>%s</Resources></Publisher></ResourceCollection>' % (host, host, "".join(res)))
@@ -205,7 +206,7 @@ class Handler(BaseHTTPRequestHandler):
             if path == "/RDWeb/Pages/en-US/login.aspx":
                 return self.send(200, "<html><body><form method='post'>RD Web Access</form></body></html>")
             if path.endswith(".png"):
-                return self.send(200, png(), "image/png")
+                return self.send(200, png(64 if path.endswith("-64.png") else 32), "image/png")
             if path.endswith(".ico"):
                 return self.send(200, ico(), "image/x-icon")
             u = self.basic_user()

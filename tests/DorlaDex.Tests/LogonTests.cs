@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DorlaDex.Code.RDC;
@@ -95,8 +97,18 @@ namespace DorlaDex.Tests
                 App.Login(form, "rd.vendor.example", "alice", "Alice#2024");
                 var list = App.Get<ListView>(form, "lvwWorkspace");
                 list.Items[0].Selected = true;
+                // Skype preparation first closes "lync": one that ignores it is waited for only a while.
+                App.Get<CheckBox>(form, "chkPrepareForLfB").Checked = true;
+                string lync = Path.Combine(Path.GetTempPath(), "lync");
+                File.Copy("/bin/sleep", lync, true);
+                // Not started by Mono itself, which would know that process by the name it started.
+                Process.Start("/bin/bash", "-c \"trap '' TERM; " + lync + " 30; true\"");
+                Assert.True(App.Pump(() => Process.GetProcessesByName("lync").Length > 0, 5000));
+                var started = DateTime.Now;
                 // The RD client shell is COM: under Mono its ProgID lookup throws after the fetch.
                 Assert.ThrowsAny<Exception>(() => App.Call(form, "lvwWorkspace_DoubleClick", list, EventArgs.Empty));
+                Assert.InRange((DateTime.Now - started).TotalSeconds, 0, 15);
+                foreach (var messenger in Process.GetProcessesByName("lync")) messenger.Kill();
                 var resource = (RDCResource)list.Items[0].Tag;
                 string rdp = App.Get<RDCFeed>(form, "_rdc").GetRDPFile(resource.HostingServers[0].URL);
                 Assert.Contains("full address:s:vendor-desktop.rd.vendor.example", rdp);

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Windows.Forms;
 using DorlaDex.Code.Threads;
 using Microsoft.Win32;
@@ -102,7 +103,7 @@ namespace DorlaDex.Tests
             var form = App.Open("rd.vendor.example");
             try
             {
-                Assert.True(App.Pump(() => App.Text(form, "lblGwMin") != "-" && App.Text(form, "lblRemoteLoss") != "-"));
+                Assert.True(App.Pump(() => App.Text(form, "lblGwLoss") != "-" && App.Text(form, "lblRemoteLoss") != "-"));
                 Assert.Equal("0.0", App.Text(form, "lblGwLoss"));
                 Assert.Matches(@"^(<1\.0|\d+\.0)$", App.Text(form, "lblGwMin"));
                 Assert.Matches(@"^\d+\.\d$", App.Text(form, "lblGwMax"));
@@ -117,6 +118,36 @@ namespace DorlaDex.Tests
                 Assert.Equal(App.Text(form, "lblGateway"), (string)logged["remoteHost"]);
                 Assert.Equal(0m, (decimal)logged["loss"]);
                 Assert.Equal("vendor", (string)logged["Domain"]);
+            }
+            finally { App.Close(form); }
+        }
+
+        [Fact]
+        public void Ping_AFailedPingNeitherStopsTheWorkerNorCountsInTheAverage()
+        {
+            App.Reset();
+            var form = App.Open("rd.vendor.example");
+            try
+            {
+                Label min = new Label(), avg = new Label(), max = new Label(), loss = new Label();
+                Type type = typeof(FMain).Assembly.GetType("DorlaDex.Code.Threads.PingWorker");
+                // Nothing answers this documentation address: the ping times out after 10 s.
+                object worker = Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.Public, null,
+                    new object[] { IPAddress.Parse("192.0.2.1"), 0, form, min, avg, max, loss, new Label(), "3" }, null);
+                App.Call(worker, "sendPing");
+                Assert.False(App.Get<bool>(worker, "_shouldStop"));
+                Assert.Equal("100.0", loss.Text);
+
+                App.Set(worker, "_hostIP", IPAddress.Parse(App.Text(form, "lblGateway")));
+                App.Call(worker, "sendPing");
+                Assert.Equal("50.0", loss.Text);
+                Assert.Equal(min.Text == "<1.0" ? "0.0" : min.Text, avg.Text);
+                long mark = App.Now();
+                App.Call(worker, "sendLog");
+                Assert.True(App.Pump(() => App.Logged(mark).Any(j => (string)j["remoteType"] == "3")));
+                var logged = App.Logged(mark).Single(j => (string)j["remoteType"] == "3");
+                Assert.Equal((decimal)logged["min"], (decimal)logged["avg"]);
+                Assert.Equal(50m, (decimal)logged["loss"]);
             }
             finally { App.Close(form); }
         }

@@ -105,6 +105,9 @@ namespace DorlaDex.Tests
                 long mark = App.Now();
                 App.Type(form, "txtResetUser", "alice");
                 App.Click(form, "cmdResetPwd");
+                App.Click(form, "cmdResetComfirm");
+                Assert.True(App.Get<Button>(form, "cmdResetComfirm").Enabled);
+                Assert.Equal(Cursors.Default, form.Cursor);
                 string pin = App.Pin(mark, "alice", "reset");
                 App.Type(form, "txtResetPin", pin == "000000" ? "111111" : "000000");
                 App.Click(form, "cmdResetComfirm");

@@ -76,6 +76,7 @@ namespace DorlaDex.Code.RDC
             // Null when the decoded bytes are not a readable icon.
             if (ico != null) {
                 retIcon = ico.ToBitmap();
+                ico.Dispose();
             }
 
             return retIcon;

@@ -154,11 +154,10 @@ namespace DorlaDex.Code.Threads
                     i++;
                 }
 
-                // Failed pings carry -1 and are left out of the minimum; if there are none left,
-                // Min throws and nothing is logged. Average and maximum still include the -1
-                // entries.
-                decimal min = (decimal)buffer.ToList().FindAll(y => y.RoundTripTime != -1).Min(x => x.RoundTripTime);
-                decimal avg = (decimal)buffer.Average(x => x.RoundTripTime);
+                // Failed pings carry -1 and are left out of the minimum and average; if there are
+                // none left, both are -1. The maximum still includes the -1 entries.
+                decimal min = (decimal)buffer.ToList().FindAll(y => y.RoundTripTime != -1).Select(x => x.RoundTripTime).DefaultIfEmpty(-1).Min();
+                decimal avg = (decimal)buffer.ToList().FindAll(y => y.RoundTripTime != -1).Select(x => x.RoundTripTime).DefaultIfEmpty(-1).Average();
                 decimal max = (decimal)buffer.Max(x => x.RoundTripTime);
                 string rttsStr = String.Join(";", rtts);
                 string timesStr = String.Join(";", times);
@@ -220,7 +219,7 @@ namespace DorlaDex.Code.Threads
                         pd.PingTime = DateTime.Now;
                         if (pd.Status != System.Net.NetworkInformation.IPStatus.Success)
                         {
-                            // Marks the entry as failed so the minimum can skip it; RoundtripTime
+                            // Marks the entry as failed so minimum and average skip it; RoundtripTime
                             // is not meaningful without Success.
                             pd.RoundTripTime = -1;
                         }
@@ -238,11 +237,10 @@ namespace DorlaDex.Code.Threads
                         {
                             try
                             {
-                                // Min throws InvalidOperationException when no entry has a
-                                // non-negative time, which lands in the catch below and stops the
-                                // worker.
+                                // Failed pings (-1) are left out of the minimum and average;
+                                // until a ping has succeeded, both show -1.
                                 var c = _pingBuffer.Where(x => x.RoundTripTime >= 0);
-                                long min = c.Min(x => x.RoundTripTime);
+                                long min = c.Select(x => x.RoundTripTime).DefaultIfEmpty(-1).Min();
                                 string minStr = "";
                                 // Round-trip times are whole milliseconds, so 0 means under one
                                 // millisecond and is shown as "<1.0".
@@ -263,11 +261,11 @@ namespace DorlaDex.Code.Threads
                                     });
                                 _frm.Invoke((MethodInvoker)delegate
                                     {
-                                        _lblAvg.Text = _pingBuffer.Average(x => x.RoundTripTime).ToString("0.0");
+                                        _lblAvg.Text = c.Select(x => x.RoundTripTime).DefaultIfEmpty(-1).Average().ToString("0.0");
                                     });
                                 _frm.Invoke((MethodInvoker)delegate
                                     {
-                                        _lblAvg.Text = _pingBuffer.Average(x => x.RoundTripTime).ToString("0.0");
+                                        _lblAvg.Text = c.Select(x => x.RoundTripTime).DefaultIfEmpty(-1).Average().ToString("0.0");
                                     });
                                 _frm.Invoke((MethodInvoker)delegate
                                     {
