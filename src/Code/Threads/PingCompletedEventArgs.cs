@@ -156,8 +156,9 @@ namespace DorlaDex.Code.Threads
 
                 // Failed pings carry -1 and are left out of the minimum and average; if there are
                 // none left, both are -1. The maximum still includes the -1 entries.
-                decimal min = (decimal)buffer.ToList().FindAll(y => y.RoundTripTime != -1).Select(x => x.RoundTripTime).DefaultIfEmpty(-1).Min();
-                decimal avg = (decimal)buffer.ToList().FindAll(y => y.RoundTripTime != -1).Select(x => x.RoundTripTime).DefaultIfEmpty(-1).Average();
+                var answered = buffer.ToList().FindAll(y => y.RoundTripTime != -1).Select(x => x.RoundTripTime).DefaultIfEmpty(-1);
+                decimal min = (decimal)answered.Min();
+                decimal avg = (decimal)answered.Average();
                 decimal max = (decimal)buffer.Max(x => x.RoundTripTime);
                 string rttsStr = String.Join(";", rtts);
                 string timesStr = String.Join(";", times);
@@ -239,8 +240,8 @@ namespace DorlaDex.Code.Threads
                             {
                                 // Failed pings (-1) are left out of the minimum and average;
                                 // until a ping has succeeded, both show -1.
-                                var c = _pingBuffer.Where(x => x.RoundTripTime >= 0);
-                                long min = c.Select(x => x.RoundTripTime).DefaultIfEmpty(-1).Min();
+                                var c = _pingBuffer.Where(x => x.RoundTripTime >= 0).Select(x => x.RoundTripTime).DefaultIfEmpty(-1);
+                                long min = c.Min();
                                 string minStr = "";
                                 // Round-trip times are whole milliseconds, so 0 means under one
                                 // millisecond and is shown as "<1.0".
@@ -261,11 +262,11 @@ namespace DorlaDex.Code.Threads
                                     });
                                 _frm.Invoke((MethodInvoker)delegate
                                     {
-                                        _lblAvg.Text = c.Select(x => x.RoundTripTime).DefaultIfEmpty(-1).Average().ToString("0.0");
+                                        _lblAvg.Text = c.Average().ToString("0.0");
                                     });
                                 _frm.Invoke((MethodInvoker)delegate
                                     {
-                                        _lblAvg.Text = c.Select(x => x.RoundTripTime).DefaultIfEmpty(-1).Average().ToString("0.0");
+                                        _lblAvg.Text = c.Average().ToString("0.0");
                                     });
                                 _frm.Invoke((MethodInvoker)delegate
                                     {
