@@ -93,9 +93,8 @@ namespace DorlaDex.Code.Threads
         /// no entry.
         /// </summary>
         public PingWorker(string host, int warmUpTime, FMain frm, Label min, Label avg, Label max, Label loss, Label extIP, string remoteType) {
-            this._host = host.ToString();
+            this._host = host;
             this._warmupTime = warmUpTime;
-            this._frm = frm;
             this._frm = frm;
             this._lblMin = min;
             this._lblAvg = avg;
@@ -157,9 +156,9 @@ namespace DorlaDex.Code.Threads
                 // Failed pings carry -1 and are left out of the minimum and average; if there are
                 // none left, both are -1. The maximum still includes the -1 entries.
                 var answered = buffer.ToList().FindAll(y => y.RoundTripTime != -1).Select(x => x.RoundTripTime).DefaultIfEmpty(-1);
-                decimal min = (decimal)answered.Min();
+                decimal min = answered.Min();
                 decimal avg = (decimal)answered.Average();
-                decimal max = (decimal)buffer.Max(x => x.RoundTripTime);
+                decimal max = buffer.Max(x => x.RoundTripTime);
                 string rttsStr = String.Join(";", rtts);
                 string timesStr = String.Join(";", times);
                 DateTime startTime = buffer.Min(x => x.PingTime);
@@ -167,13 +166,13 @@ namespace DorlaDex.Code.Threads
                 int goodCnt = buffer.Count(x => x.Status == System.Net.NetworkInformation.IPStatus.Success);
                 // Percent of non-successful pings: 300 entries with 297 successes give 100 -
                 // 29700/300 = 1.
-                decimal pL = (10 * 10) - (decimal)(goodCnt * 100) / ((buffer.Count() * 10) / 10);
+                decimal percentLoss = 100 - (decimal)(goodCnt * 100) / buffer.Count();
                 string remoteAddr = this._host;
                 if (this._hostIP != null)
                     remoteAddr = this._hostIP.ToString();
                 // Times are DateTime ticks and round-trip times are milliseconds, each joined with
                 // ';' in the same order.
-                client.logPingStatsAsync(min, avg, max, pL, timesStr, rttsStr, startTime, endTime, Environment.MachineName, this._frm._server.Domain, remoteAddr, this._remoteType);
+                client.logPingStatsAsync(min, avg, max, percentLoss, timesStr, rttsStr, startTime, endTime, Environment.MachineName, this._frm._server.Domain, remoteAddr, this._remoteType);
             }
             catch (Exception ex)
             { 
@@ -213,7 +212,7 @@ namespace DorlaDex.Code.Threads
                         if (this._hostIP != null)
                             pd.Address = this._hostIP.ToString();
                         else
-                            pd.Address = this._host.ToString();
+                            pd.Address = this._host;
                         pd.Status = reply.Status;
                         pd.BufferSize = reply.Buffer.Length;
                         pd.RoundTripTime = reply.RoundtripTime;
@@ -240,8 +239,8 @@ namespace DorlaDex.Code.Threads
                             {
                                 // Failed pings (-1) are left out of the minimum and average;
                                 // until a ping has succeeded, both show -1.
-                                var c = _pingBuffer.Where(x => x.RoundTripTime >= 0).Select(x => x.RoundTripTime).DefaultIfEmpty(-1);
-                                long min = c.Min();
+                                var answered = _pingBuffer.Where(x => x.RoundTripTime >= 0).Select(x => x.RoundTripTime).DefaultIfEmpty(-1);
+                                long min = answered.Min();
                                 string minStr = "";
                                 // Round-trip times are whole milliseconds, so 0 means under one
                                 // millisecond and is shown as "<1.0".
@@ -262,11 +261,7 @@ namespace DorlaDex.Code.Threads
                                     });
                                 _frm.Invoke((MethodInvoker)delegate
                                     {
-                                        _lblAvg.Text = c.Average().ToString("0.0");
-                                    });
-                                _frm.Invoke((MethodInvoker)delegate
-                                    {
-                                        _lblAvg.Text = c.Average().ToString("0.0");
+                                        _lblAvg.Text = answered.Average().ToString("0.0");
                                     });
                                 _frm.Invoke((MethodInvoker)delegate
                                     {
@@ -275,7 +270,7 @@ namespace DorlaDex.Code.Threads
                                 int goodCnt = _pingBuffer.Count(x => x.Status == System.Net.NetworkInformation.IPStatus.Success);
                                 // Loss over the whole buffer: 1000 entries with 950 successes give
                                 // 100 - 95000/1000 = 5.0.
-                                decimal percentLoss = (10.0M * 10) - (decimal)(goodCnt * 100) / (1.0M * _pingBuffer.Count);
+                                decimal percentLoss = 100 - (decimal)(goodCnt * 100) / _pingBuffer.Count;
                                 _frm.Invoke((MethodInvoker)delegate
                                     {
                                         _lblLoss.Text = percentLoss.ToString("0.0");
@@ -341,7 +336,7 @@ namespace DorlaDex.Code.Threads
 
         public PingWorker2(string host, int warmUpTime)
         {
-            this._host = host.ToString();
+            this._host = host;
             this._warmupTime = warmUpTime;
             this._pingBuffer = new RingBuffer<PingData>(300);
         }
