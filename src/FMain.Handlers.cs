@@ -203,7 +203,7 @@ namespace DorlaDex
             if (_currentWorkspaces.Count > 0)
             {
                 string _workspaces = "Do you want to disconnect the following connections: \n";
-                foreach (string _server in _currentWorkspaces.Keys) _workspaces += _currentWorkspaces[_server] + "\n";
+                foreach (string _serverId in _currentWorkspaces.Keys) _workspaces += _currentWorkspaces[_serverId] + "\n";
                 DialogResult _sayGoodByeTo = MessageBox.Show(_workspaces, "Disconnect?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (_sayGoodByeTo == DialogResult.Yes)
                 {

@@ -253,8 +253,8 @@ namespace DorlaDex
             sr.Dispose();
             // Address is the final URI after any redirects. Expiry is detected only by
             // "passwordexpired" in its query string, and the body is read but not inspected.
-            string URI = httpWebRequest.Address.Query;
-            if (URI.ToLower().Contains("passwordexpired")) isExpired = true;
+            string query = httpWebRequest.Address.Query;
+            if (query.ToLower().Contains("passwordexpired")) isExpired = true;
 
             return isExpired;
         }
@@ -347,32 +347,31 @@ namespace DorlaDex
                 RdpItem rdpItem = (RdpItem)currentResource;
                 strRDP = rdpItem.RdpContent;
             }
-            // The RDP text is kept in dw_Temp only for this host.
+            // The RDP text is kept in _providerRdpContent only for this host.
             if(_server.HostName.ToLower().Equals("rd.provider.example"))
             {
-                dw_Temp = strRDP;
+                _providerRdpContent = strRDP;
             }
 
             Type type = Type.GetTypeFromProgID("MsRdpWebAccess.MsRdpClientShell");
             if (type != null)
             {
-                var msWorkSpace = Activator.CreateInstance(type);
-                dynamic c1 = msWorkSpace;
-                dynamic rdpWorkspace = c1.MsRdpWorkspace2;
-                c1.RdpFileContents = strRDP;
+                dynamic clientShell = Activator.CreateInstance(type);
+                dynamic rdpWorkspace = clientShell.MsRdpWorkspace2;
+                clientShell.RdpFileContents = strRDP;
                 String workspaceId = string.Empty;
                 String remoteAdress = string.Empty;
                 // Feed resources carry a workspace id. External items have none, so the full
                 // address serves as both id and remote address.
                 if (currentResource is RDCResource)
                 {
-                    workspaceId = c1.GetRdpProperty("workspace id");
-                    remoteAdress = c1.GetRdpProperty("full address");
+                    workspaceId = clientShell.GetRdpProperty("workspace id");
+                    remoteAdress = clientShell.GetRdpProperty("full address");
                 }
                 else
                 {
-                    workspaceId = c1.GetRdpProperty("full address");
-                    remoteAdress = c1.GetRdpProperty("full address");
+                    workspaceId = clientShell.GetRdpProperty("full address");
+                    remoteAdress = clientShell.GetRdpProperty("full address");
                 }
                 try
                 {
@@ -405,12 +404,12 @@ namespace DorlaDex
                 int height = 5;
 
                 // The width and height values are passed unchanged to StartWorkspaceEx.
-                dynamic loChanged = rdpWorkspace.StartWorkspaceEx(workspaceId, sessionName, remoteAdress, domain, this._pwd, strCert, width, height);
+                rdpWorkspace.StartWorkspaceEx(workspaceId, sessionName, remoteAdress, domain, this._pwd, strCert, width, height);
 
                 // Multimon is set after the workspace starts, and before Launch.
-                c1.SetRdpProperty("use multimon", multiMon);
-                c1.PublicMode = false;
-                c1.Launch();
+                clientShell.SetRdpProperty("use multimon", multiMon);
+                clientShell.PublicMode = false;
+                clientShell.Launch();
                 // Only the first workspace id per server text is recorded. Later launches do not
                 // overwrite it.
                 if (!_currentWorkspaces.ContainsKey(cboServer.Text)) _currentWorkspaces.Add(cboServer.Text, workspaceId);

@@ -73,7 +73,7 @@ namespace DorlaDex {
         private const int Y_DELTA = 36;
         private const int Y_BUTTON_DELTA = 45;
         private const int LOG_OSINFO_INTERVAL = 60;
-        private string dw_Temp = "";
+        private string _providerRdpContent = "";
 
         private IContainer components = null;
         private StatusStrip statusStrip1;
