@@ -54,9 +54,9 @@ namespace DorlaDex.Code.RDC
         public static Image GetIcon(string fileName, string externalRDPSource)
         {
             RdpIcon rdpIcon = new RdpIcon();
-            string ownStr = "/GetIcon?iconName=" + fileName;
+            string iconStr = "/GetIcon?iconName=" + fileName;
 
-            var request = (HttpWebRequest)WebRequest.Create(externalRDPSource + BASE_URL + ownStr);
+            var request = (HttpWebRequest)WebRequest.Create(externalRDPSource + BASE_URL + iconStr);
             request.ContentType = "application/json";
             request.Method = "GET";
 
